@@ -100,5 +100,19 @@ namespace ContabilidadDataModel.Pruebas
       using (ContabilidadEntities db = new Context().conectar("empresa2"))
         Assert.Equal("Fondo", db.tbl_cesantias.Single(c => c.fna == true).nombre);
     }
+
+    [Fact]
+    public void ConstructorSinArgumentosUsaLaCadenaDelArchivoDeConfiguracion()
+    {
+      Iniciar(14331, "contador", "clave1");
+      using (ContabilidadEntities db = new ContabilidadEntities())
+      {
+        db.Database.CreateIfNotExists();
+        db.maes.Add(new maes { codigo = "1105", nombre = "Caja", porcentaje = 19.5m });
+        db.SaveChanges();
+      }
+      using (ContabilidadEntities db = new ContabilidadEntities())
+        Assert.Equal(19.5m, db.maes.Find("1105").porcentaje);
+    }
   }
 }
