@@ -436,10 +436,14 @@ namespace ContabilidadDataModel.Stubs
         foreach (String nombre in Directory.GetFiles(carpeta, "*.db").Select(Path.GetFileNameWithoutExtension).Append("master"))
           Comando(db, "INSERT INTO sys.databases (name) VALUES (@p0)", nombre);
       }
-      // Tipo declarado en los CAST ... AS [alias] de la consulta, para las columnas que no vienen de una tabla
+      // Tipo del CAST de CAST(...) AS [alias] y de CASE ... END AS [alias], para las columnas que no vienen de una tabla
       Dictionary<String, String> tipos = new Dictionary<String, String>();
-      foreach (Match c in Regex.Matches(sql, @"CAST\s*\([^()]*?\s+AS\s+(\w+)(\([^)]*\))?\)(\s+END)?\s+AS\s+\[(\w+)\]", RegexOptions.IgnoreCase))
-        tipos[c.Groups[4].Value] = c.Groups[1].Value;
+      foreach (Match c in Regex.Matches(sql, @"(CAST\s*\([^()]*?\)|\bCASE\b((?!\bCASE\b).)*?\bEND)\s+AS\s+\[(\w+)\]", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+      {
+        Match t = Regex.Match(c.Groups[1].Value, @"\sAS\s+(\w+)(\([^)]*\))?\)", RegexOptions.IgnoreCase);
+        if (t.Success)
+          tipos[c.Groups[3].Value] = t.Groups[1].Value;
+      }
 
       for (String resto = sql, cola; !String.IsNullOrWhiteSpace(resto); resto = cola)
       {
