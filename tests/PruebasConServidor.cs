@@ -21,10 +21,10 @@ namespace ContabilidadDataModel.Pruebas
       servidor.Iniciar();
     }
 
-    private void EscribirDbcon(String clave, String bd)
+    private void EscribirDbcon(String clave)
     {
       File.WriteAllText("dbcon.conf", "[{\"servidor\":\"127.0.0.1," + servidor.Puerto + "\",\"usuario\":\"contador\",\"password\":\""
-        + new Encriptacion().EncriptarCadena(clave) + "\",\"db\":\"" + bd + "\"}]");
+        + new Encriptacion().EncriptarCadena(clave) + "\",\"db\":\"nomina\"}]");
     }
 
     public void Dispose()
@@ -32,13 +32,14 @@ namespace ContabilidadDataModel.Pruebas
       SqlConnection.ClearAllPools();
       servidor?.Detener();
       File.Delete("dbcon.conf");
+      Directory.Delete(carpeta, true);
     }
 
     [Fact]
     public void ConectarEscribeYLeeConNavegaciones()
     {
       Iniciar(0, "contador", "clave1");
-      EscribirDbcon("clave1", "nomina");
+      EscribirDbcon("clave1");
       using (ContabilidadEntities db = new Context().conectar())
       {
         Assert.True(db.Database.CreateIfNotExists());
@@ -77,7 +78,7 @@ namespace ContabilidadDataModel.Pruebas
     public void ClaveErradaFallaConElErrorDeLogin()
     {
       Iniciar(0, "contador", "clave1");
-      EscribirDbcon("otra", "nomina");
+      EscribirDbcon("otra");
       using (ContabilidadEntities db = new Context().conectar())
       {
         Exception e = Assert.ThrowsAny<Exception>(() => db.tbl_personal.ToList());
