@@ -69,8 +69,7 @@ namespace ContabilidadDataModel
         .Replace("CodeFirstDatabase", "ContabilidadModelStoreContainer");
       XDocument doc = XDocument.Parse(texto);
       // Las anotaciones ClrType y UseClrTypes nombran este ensamblado y no el de la librería
-      doc.Descendants().Attributes().Where(a => a.Name.NamespaceName.EndsWith("/customannotation")).Remove();
-      doc.Descendants().Attributes().Where(a => a.IsNamespaceDeclaration && a.Value.EndsWith("/customannotation")).Remove();
+      doc.Descendants().Attributes().Where(a => (a.IsNamespaceDeclaration ? a.Value : a.Name.NamespaceName).EndsWith("/customannotation")).Remove();
 
       XNamespace e = doc.Root.Name.Namespace;
       XElement runtime = doc.Root.Element(e + "Runtime");

@@ -428,7 +428,7 @@ namespace ContabilidadDataModel.Stubs
       foreach (Match f in Regex.Matches(sql, @"alter table (\[dbo\]\.)?(\[\w+\]) add (constraint \[\w+\] foreign key \([^)]*\) references )(\[dbo\]\.)?([^;]*);", RegexOptions.IgnoreCase))
       {
         int fin = sql.IndexOf("\n);", sql.IndexOf("create table [dbo]." + f.Groups[2].Value + " ("));
-        sql = sql.Remove(fin, 0).Insert(fin, ",\n    " + f.Groups[3].Value + f.Groups[5].Value).Replace(f.Value, "");
+        sql = sql.Insert(fin, ",\n    " + f.Groups[3].Value + f.Groups[5].Value).Replace(f.Value, "");
       }
       if (sql.Contains("sys.databases"))
       {
