@@ -32,11 +32,9 @@ namespace ContabilidadDataModel
       sqlBuilder.UserID = usuario;
       sqlBuilder.Password = pass;
 
-      String s = sqlBuilder.ToString();
-
       EntityConnectionStringBuilder entityBuilder = new EntityConnectionStringBuilder();
       entityBuilder.Provider = proveedor; 
-      entityBuilder.ProviderConnectionString = s;
+      entityBuilder.ProviderConnectionString = sqlBuilder.ToString();
       // The resource names must match the embedded EDMX parts; the line breaks and spaces around
       // the separators are part of this literal.
       entityBuilder.Metadata = @"res://*/ContabilidadModel.csdl|
@@ -44,9 +42,7 @@ namespace ContabilidadDataModel
                                        res://*/ContabilidadModel.msl";
 
 
-      String o = entityBuilder.ToString();
-     
-      return new ContabilidadEntities(o);
+      return new ContabilidadEntities(entityBuilder.ToString());
     }
 
     /// <summary>
@@ -71,18 +67,15 @@ namespace ContabilidadDataModel
       sqlBuilder.UserID = usuario;
       sqlBuilder.Password = pass;
 
-      String s = sqlBuilder.ToString();
-
       EntityConnectionStringBuilder entityBuilder = new EntityConnectionStringBuilder();
       entityBuilder.Provider = proveedor; 
-      entityBuilder.ProviderConnectionString = s;
+      entityBuilder.ProviderConnectionString = sqlBuilder.ToString();
       entityBuilder.Metadata = @"res://*/ContabilidadModel.csdl|
                                        res://*/ContabilidadModel.ssdl|
                                        res://*/ContabilidadModel.msl";
 
 
-      String o = entityBuilder.ToString();
-      return new ContabilidadEntities(o);
+      return new ContabilidadEntities(entityBuilder.ToString());
     }
 
   }
