@@ -12,12 +12,12 @@ namespace ContabilidadDataModel
     /// </summary>
     public ContabilidadEntities conectar()
     {
-      Config ec = new Config();
+      Config config = new Config();
       String proveedor = "System.Data.SqlClient";
-      String servidor = ec.Servidor;
-      String usuario = ec.Usuario;
-      String pass = ec.Password;
-      String bd = ec.bd;
+      String servidor = config.Servidor;
+      String usuario = config.Usuario;
+      String pass = config.Password;
+      String bd = config.bd;
 
       SqlConnectionStringBuilder sqlBuilder = new SqlConnectionStringBuilder();
 
