@@ -99,12 +99,11 @@ namespace ContabilidadDataModel
       MD5CryptoServiceProvider hashmd5 = new MD5CryptoServiceProvider();
       // Encoding.Default is the machine's ANSI code page, so non-ASCII input can hash differently
       // on another machine, unlike the UTF-8 used above.
-      byte[] tibyte = Encoding.Default.GetBytes(Cadena);
-      byte[] daByte = null;
-      daByte = hashmd5.ComputeHash(tibyte);
+      byte[] bytesCadena = Encoding.Default.GetBytes(Cadena);
+      byte[] bytesHash = hashmd5.ComputeHash(bytesCadena);
       // BitConverter gives "AB-CD-..." form; after lowercasing and removing dashes the result is
       // always 32 hex characters.
-      resultado = BitConverter.ToString(daByte);
+      resultado = BitConverter.ToString(bytesHash);
       resultado = resultado.ToLower();
       resultado = Regex.Replace(resultado, "-", "");
       return resultado;
