@@ -25,7 +25,6 @@ namespace ContabilidadDataModel
 
     public Config()
     {
-      String current = System.Environment.MachineName;
       try
       {
         // The file must hold a JSON array of objects; only the first row is read, and an empty
