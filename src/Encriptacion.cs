@@ -97,8 +97,8 @@ namespace ContabilidadDataModel
     {
       String resultado = "";
       MD5CryptoServiceProvider hashmd5 = new MD5CryptoServiceProvider();
-      // Encoding.Default is the machine's ANSI code page, so non-ASCII input can hash differently
-      // on another machine, unlike the UTF-8 used above.
+      // On .NET Core and later Encoding.Default is UTF-8, as above; on .NET Framework it was the
+      // machine's ANSI code page, so non-ASCII input hashed differently there.
       byte[] bytesCadena = Encoding.Default.GetBytes(Cadena);
       byte[] bytesHash = hashmd5.ComputeHash(bytesCadena);
       // BitConverter gives "AB-CD-..." form; after lowercasing and removing dashes the result is

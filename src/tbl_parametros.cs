@@ -58,7 +58,7 @@ namespace ContabilidadDataModel
         public string CuentaAjustePeso { get; set; }
         public Nullable<bool> es_fia { get; set; }
         /// <summary>
-        /// The int key sits among the settings rather than first; the shown code does not limit the
+        /// The int key sits among the settings rather than first; nothing here limits the
         /// table to one row.
         /// </summary>
         public int id { get; set; }

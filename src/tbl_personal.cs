@@ -71,11 +71,12 @@ namespace ContabilidadDataModel
         public Nullable<int> centro { get; set; }
         public string donde { get; set; }
         /// <summary>
-        /// Stored as a plain string column; the shown code applies no transformation to it.
+        /// Stored as a plain string column; this library applies no transformation to it.
         /// </summary>
         public string password { get; set; }
         /// <summary>
-        /// The int key is declared mid-list; the position does not matter to Entity Framework.
+        /// A plain int column, not the key (codigo is), declared mid-list; the position does not
+        /// matter to Entity Framework.
         /// </summary>
         public int id { get; set; }
         public string gasto { get; set; }
